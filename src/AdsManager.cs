@@ -262,13 +262,21 @@ public class AdsManager : MonoBehaviour
     }
     public void ShowInterstitial()
     {
-
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
     }
     public void ShowUnityAd()
     {
+        if (Advertisement.IsReady())
+        {
+            Advertisement.Show();
+        }
     }
     public void ShowBanner()
     {
+        bannerView.Show();
     }
     /// <summary>
     /// Needs a banner from RequestBanner first, because bannerView starts null.
@@ -283,7 +291,7 @@ public class AdsManager : MonoBehaviour
     }
     public void ShowChartboost()
     {
-
+        Chartboost.showInterstitial(CBLocation.Default);
     }
 
     /// <summary>

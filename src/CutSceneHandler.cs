@@ -3,6 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class CutSceneHandler : MonoBehaviour
 {
+    public static CutSceneHandler instance;
 
     public string[] objectives;
     public int currentIndex=0;
@@ -11,7 +12,7 @@ public class CutSceneHandler : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        instance = this;
         changeText();
     }
 
@@ -48,6 +49,18 @@ public class CutSceneHandler : MonoBehaviour
 
 
 
+    }
+    public void InitializingTextTyping(string text)
+    {
+        showtextTyping.SetTypeWriterText(text);
+    }
+
+    /// <summary>
+    /// Moves on to the next objective.
+    /// </summary>
+    public void InitializingUpdatingScene()
+    {
+        changeText();
     }
     public void skip()
     {

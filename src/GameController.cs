@@ -299,6 +299,7 @@ public partial class GameController : MonoBehaviour
 
 
     void settingMapMiniFunc() {
+        MapMini.GetComponent<bl_MiniMap>().m_Target = player.gameObject;
     }
 
     void SettingPlayerPosition()

@@ -128,7 +128,7 @@ public class LevelHandler : MonoBehaviour
         {
             try
             {
-
+                x.GetComponent<bl_MiniMapItem>().HideItem();
             }
             catch { }
         }

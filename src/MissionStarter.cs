@@ -27,7 +27,7 @@ public class MissionStarter : MonoBehaviour
         instance = this;
         // The saved index selects entries in MissionStartPoints, ObjectiveTexts and iconImages, so
         // all three need an entry per level.
-        currentLevelToLoad = PlayerPrefs.GetInt("LevelsLoads");
+        currentLevelToLoad = PlayerPrefs.GetInt(PP.levelLockPrefs);
         MissionStartPoints[currentLevelToLoad].SetActive(true);
         showObjective();
         hideShowStoreIcon();
@@ -42,7 +42,8 @@ public class MissionStarter : MonoBehaviour
         Debug.Log("Level" + (N + 1));
         CLL = Resources.Load("Level" + (N + 1)) as GameObject;
         // Instantiate fails if no prefab with that name exists.
-        Instantiate(CLL);        
+        GameController.instance.currentLoadedLevel = Instantiate(CLL);
+        GameController.isLevelLoaded = true;
     }
     IEnumerator spawnCarsAndHumans()
     {

@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Player health bar on a 0-100 scale, lowered by hits reported through AI events.
+/// Player health bar on a 0-100 scale, lowered by hits reported through AI events and raised by
+/// health pickups through GameController.PHeF.
 /// </summary>
 public class PlayerHealth : MonoBehaviour {
     public static PlayerHealth instance;
@@ -17,11 +18,13 @@ public class PlayerHealth : MonoBehaviour {
     {
         AIBehaviour.PHF += new AIBehaviour.playerHitFunc(DecreaseHealth);
         AIBehaviour_NoWalls.PHFNW += new AIBehaviour_NoWalls.playerHitFunc(DecreaseHealth);
+        GameController.PHeF += new GameController.playerHealthFunc(IncreaseHealth);
     }
     void OnDisable()
     {
         AIBehaviour.PHF -= new AIBehaviour.playerHitFunc(DecreaseHealth);
         AIBehaviour_NoWalls.PHFNW -= new AIBehaviour_NoWalls.playerHitFunc(DecreaseHealth);
+        GameController.PHeF -= new GameController.playerHealthFunc(IncreaseHealth);
     }
 
 
@@ -65,5 +68,11 @@ public class PlayerHealth : MonoBehaviour {
             Debug.Log(player_Health);
             Debug.Log("PHL called");
         }
+    }
+
+    public void IncreaseHealth(int N)
+    {
+        player_Health += N;
+        healthImage.GetComponent<Image>().fillAmount = player_Health / 100;
     }
 }

@@ -19,7 +19,7 @@ public class PlayerLevelHandler : MonoBehaviour
 
     void Update()
     {
-        print(PlayerPrefs.GetInt("LevelsLoads"));
+        print(PlayerPrefs.GetInt(PP.levelLockPrefs));
     }
 
     /// <summary>
@@ -92,7 +92,7 @@ public class PlayerLevelHandler : MonoBehaviour
                     GameController.instance.showMessage(M);
                 }
             }
-            int X = PlayerPrefs.GetInt("LevelsLoads");
+            int X = PlayerPrefs.GetInt(PP.levelLockPrefs);
             print(X);
             MissionStarter.instance.startMission(X);
         }

@@ -30,11 +30,11 @@ public class cutSceneCamera1 : MonoBehaviour
         }
         if(C.gameObject.tag == "US")
         {
-            SceneHandler.instance.InitializingUpdatingScene();
+            CutSceneHandler.instance.InitializingUpdatingScene();
         }
         if(C.gameObject.tag == "message")
         {
-            SceneHandler.instance.InitializingTextTyping(C.gameObject.GetComponent<MessageBox>().messageToTrigger);
+            CutSceneHandler.instance.InitializingTextTyping(C.gameObject.GetComponent<MessageBox>().messageToTrigger);
             // A message trigger without an AudioSource still shows its text, because the failed
             // Play is swallowed.
             try
