@@ -83,7 +83,10 @@ namespace UnityEngine
         /// <summary>Forgets every scene, object, resource, key and log line, and sets time back to 0.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in live.ToArray()) DestroyNow(go, false);
+            foreach (GameObject go in live.ToArray())
+            {
+                if (!go.destroyed && go.transform.parent == null) DestroyNow(go, true);
+            }
             live.Clear();
             scenes.Clear();
             resources.Clear();
@@ -210,7 +213,8 @@ namespace UnityEngine
 
         internal static void Register(GameObject go) { live.Add(go); }
 
-        internal static IEnumerable<GameObject> LiveObjects() { return live.ToArray(); }
+        /// <summary>Every object in the scene, active or not, in the order they were made.</summary>
+        public static IEnumerable<GameObject> Objects() { return live.ToArray(); }
 
         internal static IEnumerable<Collider> LiveColliders()
         {

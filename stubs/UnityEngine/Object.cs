@@ -166,7 +166,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in EngineHost.LiveObjects())
+            foreach (GameObject go in EngineHost.Objects())
             {
                 if (go.name == name && go.activeInHierarchy) return go;
             }
@@ -175,7 +175,7 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            foreach (GameObject go in EngineHost.LiveObjects())
+            foreach (GameObject go in EngineHost.Objects())
             {
                 if (go.tagName == tag && go.activeInHierarchy) return go;
             }

@@ -1,0 +1,1 @@
+public static class GameplayScene { public static void Create() { } }
