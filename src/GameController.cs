@@ -291,6 +291,7 @@ public partial class GameController : MonoBehaviour
         isSaloonActive = false;
         gameSoundHandler();
         MainQuestLockingUnlocking();
+        DisplayTextsHandler();
     }
 
     public void playGunPickSound() {        

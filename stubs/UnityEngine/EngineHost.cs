@@ -493,7 +493,6 @@ namespace UnityEngine
                 if (Time.frameCount <= inv.frame || Time.time < inv.time - 1e-5f) continue;
                 if (inv.repeat > 0f) inv.time += inv.repeat;
                 else invokes.Remove(inv);
-                if (!inv.owner.enabled && inv.repeat <= 0f) continue;
                 Send(inv.owner, inv.method);
             }
         }
