@@ -62,4 +62,15 @@ public static class Build
         for (int i = 0; i < count; i++) all[i] = make(i);
         return all;
     }
+
+    /// <summary>The ads manager, with placeholder ad ids: the ad stand-ins reach no network.</summary>
+    public static AdsManager Ads()
+    {
+        AdsManager ads = Add<AdsManager>("AdsManager");
+        ads.androidAdmobAppId = "app-id";
+        ads.androidAdmobBanner = "banner-id";
+        ads.androidAdmobInterstitial = "interstitial-id";
+        ads.androidUnityId = "unity-game-id";
+        return ads;
+    }
 }

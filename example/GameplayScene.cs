@@ -91,7 +91,7 @@ public static class GameplayScene
         gc.Vehicledamge = Build.Clip("vehicleDamage");
         gc.wind = Build.Clip("wind");
         Build.Add<SoundManager>("SoundManager").gameObject.AddComponent<AudioSource>();
-        Build.Add<AdsManager>("AdsManager");
+        Build.Ads();
 
         // Points on the map and level data
         gc.tppointstohide = Build.Many(2, i => Build.Go("tpPoint" + i));

@@ -9,7 +9,7 @@ public static class MainMenuScene
 {
     public static void Create()
     {
-        Build.Add<AdsManager>("AdsManager");
+        Build.Ads();
         ShareMyGame share = Build.Add<ShareMyGame>("ShareMyGame");
 
         MainMenuController menu = Build.Add<MainMenuController>("MainMenuController");

@@ -25,7 +25,8 @@ public static class Program
         {
             if (line.Trim() == "") continue;
             Console.WriteLine("> " + line.Trim());
-            Console.WriteLine(Do(line.Trim()));
+            string result = Do(line.Trim());
+            if (result != "") Console.WriteLine(result);
             Flush();
         }
     }

@@ -140,7 +140,7 @@ public class MainMenuTests : SceneTest
     public void AdsStartRequestsBannerAndInterstitialAndShowsOrHidesTheBanner()
     {
         Load("mainmenu");
-        Assert.True(Logged("MobileAds: initialized for app "));
+        Assert.True(Logged("MobileAds: initialized for app app-id"));
         Assert.True(LoggedLike("Banner", "extras [color_bg=9B30FF])"));
         Assert.True(LoggedLike("Interstitial", "extras [color_bg=9B30FF])"));
 
@@ -156,9 +156,9 @@ public class MainMenuTests : SceneTest
         Load("mainmenu");
         string[] shown =
         {
-            "Interstitial  would be shown",
+            "Interstitial interstitial-id would be shown",
             "Chartboost interstitial would be shown at location Default (ads auto-cached)",
-            "Unity Ads video for game  would be shown (test mode)",
+            "Unity Ads video for game unity-game-id would be shown (test mode)",
         };
         foreach (string line in shown)
         {

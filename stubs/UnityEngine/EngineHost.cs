@@ -149,14 +149,15 @@ namespace UnityEngine
                 int index = pendingScene;
                 pendingScene = -1;
                 Load(index);
+                // The new scene's first frame starts it before the player sees it.
+                RunStarts();
             }
         }
 
-        /// <summary>Runs frames for that many seconds of game time at the current timeScale.</summary>
+        /// <summary>Runs frames for that many seconds of real time; game time goes by at timeScale.</summary>
         public static void Run(float seconds)
         {
-            float end = Time.time + seconds;
-            while (Time.time < end - 1e-4f) Step();
+            for (int frames = (int)Math.Round(seconds / FrameTime); frames > 0; frames--) Step();
         }
 
         /// <summary>Holds a key down during the next frame.</summary>
@@ -165,9 +166,12 @@ namespace UnityEngine
         /// <summary>Clicks an IMGUI button with that label during the next frame.</summary>
         public static void ClickGui(string label) { guiClicks.Add(label); }
 
+        // Input and physics come inside a frame, after the Starts due, so what they reach has started.
+
         /// <summary>Presses a UI button as the event system would: only when it is active and interactable.</summary>
         public static bool Click(Button button)
         {
+            RunStarts();
             if (button == null || !button.gameObject.activeInHierarchy || !button.enabled || !button.interactable) return false;
             Call(() => button.onClick.Invoke());
             return true;
@@ -177,6 +181,7 @@ namespace UnityEngine
         public static void EnterTrigger(GameObject a, GameObject b)
         {
             contacts.Add(new KeyValuePair<GameObject, GameObject>(a, b));
+            RunStarts();
             Touch(a, b, "OnTriggerEnter");
         }
 
@@ -184,12 +189,14 @@ namespace UnityEngine
         public static void ExitTrigger(GameObject a, GameObject b)
         {
             contacts.RemoveAll(c => c.Key == a && c.Value == b || c.Key == b && c.Value == a);
+            RunStarts();
             Touch(a, b, "OnTriggerExit");
         }
 
         /// <summary>a and b collide: both get OnCollisionEnter.</summary>
         public static void Collide(GameObject a, GameObject b)
         {
+            RunStarts();
             SendTo(a, "OnCollisionEnter", new Collision(b));
             SendTo(b, "OnCollisionEnter", new Collision(a));
         }
