@@ -1,8 +1,8 @@
 using Invector.vCamera;
 using Invector.vCharacterController.AI;
 using UnityEngine;
-using static UnityEngine.EngineHost;
 using Xunit;
+using static UnityEngine.EngineHost;
 
 public class CarTests : GameTest
 {

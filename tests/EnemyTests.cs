@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using static UnityEngine.EngineHost;
 using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
+using static UnityEngine.EngineHost;
 
-/// <summary>Scenes with a GameController that skips its Start; each win pays the 100 gold reward.</summary>
+// Scenes with a GameController that skips its Start; each win pays 100 gold.
 public abstract class GameTest : EngineTest
 {
     protected GameController gc;
@@ -38,7 +38,6 @@ public abstract class GameTest : EngineTest
         return g;
     }
 
-    /// <summary>A tagged object with a box collider, as triggers and bodies are.</summary>
     protected static GameObject Box(string name, string tag, params Type[] c)
     {
         GameObject g = Go(name, null, c);
@@ -67,7 +66,7 @@ public class EnemyTests : GameTest
         player.healthImage = Add<Image>("bar").gameObject;
     }
 
-    /// <summary>An enemy whose deaths count down a Level3 of 5; 40 damage a hit.</summary>
+    // Its death counts down a Level3 of 5; 40 damage a hit.
     T Enemy<T>() where T : MonoBehaviour
     {
         GameObject e = Go("enemy", null, typeof(NavMeshAgent), typeof(Animator), typeof(CapsuleCollider), typeof(AudioSource));
@@ -85,7 +84,7 @@ public class EnemyTests : GameTest
         return ai;
     }
 
-    /// <summary>The player walks within the stop distance of the chasing enemy, which stops and shoots once.</summary>
+    // The player walks within the chasing enemy's stop distance: it stops and shoots once.
     void CloseInAndGetShot(MonoBehaviour ai)
     {
         Run(1f);
@@ -201,11 +200,11 @@ public class EnemyTests : GameTest
         ai.CheckPlayerRange();
         CloseInAndGetShot(ai);
         for (int i = 0; i < 3; i++) ai.Takedamage();
-        Run(1f);
-        Assert.Equal((1, 4), (sfx.timesPlayed, level.totalEnemies));
+        Run(1.5f);
+        Assert.Equal((1, 4, "Enemy"), (sfx.timesPlayed, level.totalEnemies, ai.tag));
         Assert.True(ai.GetComponent<Animator>().GetBool("dead"));
         Assert.True(ai.GetComponent<CapsuleCollider>() == null && ai.GetComponent<NavMeshAgent>() == null);
-        Run(1.1f);
+        Run(0.6f);
         Assert.Equal("Untagged", ai.tag);
         Run(4f);
         Assert.True(ai == null);

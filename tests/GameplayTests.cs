@@ -58,6 +58,7 @@ public class GameplayTests : GameplayTest
 
         Assert.Equal(200, PlayerPrefs.GetInt(PP.GoldPrefs));
         Assert.Equal(1f, AudioListener.volume);
+        Assert.Same(gc.player, gc.MapMini.GetComponent<bl_MiniMap>().m_Target);
         Assert.Equal(new[] { "Completed", "Completed", "Tracking...", "Completed" }, gc.Main_Quests_Buttons.Take(4).Select(Status));
         Assert.Equal("Locked", Status(gc.Main_Quests_Buttons[9]));
         Assert.False(gc.Main_Quests_Buttons[9].GetComponent<Button>().interactable);

@@ -1,7 +1,7 @@
 using System.Linq;
 using UnityEngine;
-using static UnityEngine.EngineHost;
 using Xunit;
+using static UnityEngine.EngineHost;
 
 public class LevelGoalTests : GameTest
 {
@@ -111,7 +111,7 @@ public class LevelGoalTests : GameTest
         Step();
         foreach (GameObject cp in cps)
         {
-            Assert.Equal(0, Wins);
+            Assert.True(cp.activeSelf && Wins == 0);
             EnterTrigger(horse, cp);
             Assert.False(cp.activeSelf);
         }

@@ -1,8 +1,8 @@
 using System.Linq;
 using UnityEngine;
-using static UnityEngine.EngineHost;
 using UnityEngine.UI;
 using Xunit;
+using static UnityEngine.EngineHost;
 
 public class PuzzleTests : GameTest
 {
@@ -44,7 +44,7 @@ public class PuzzleTests : GameTest
         foreach (char c in code.ToString()) Click(kc.keypadButtons[c - '0']);
     }
 
-    /// <summary>The codes shown stack from y 40 down by 50, and the answer is one of them.</summary>
+    // The codes stack from y 40 down by 50; the answer is one of them.
     void CodesShown()
     {
         string[] pins = kc.pinCodesDisplayText.transform.Cast<Transform>()

@@ -1,8 +1,8 @@
 using System.Linq;
 using Invector.vCharacterController.AI;
 using UnityEngine;
-using static UnityEngine.EngineHost;
 using Xunit;
+using static UnityEngine.EngineHost;
 
 public class TrafficTests : GameTest
 {

@@ -123,7 +123,8 @@ namespace UnityEngine
             SendAll("FixedUpdate");
             foreach (KeyValuePair<GameObject, GameObject> c in contacts.ToArray())
             {
-                if (c.Key.activeInHierarchy && c.Value.activeInHierarchy) Touch(c.Key, c.Value, "OnTriggerStay");
+                if (c.Key == null || c.Value == null) contacts.Remove(c);
+                else Touch(c.Key, c.Value, "OnTriggerStay");
             }
             RunStarts();
             SendAll("Update");
@@ -180,9 +181,8 @@ namespace UnityEngine
         /// <summary>a walks into the trigger b: both get OnTriggerEnter with the other's collider.</summary>
         public static void EnterTrigger(GameObject a, GameObject b)
         {
-            contacts.Add(new KeyValuePair<GameObject, GameObject>(a, b));
             RunStarts();
-            Touch(a, b, "OnTriggerEnter");
+            if (Touch(a, b, "OnTriggerEnter")) contacts.Add(new KeyValuePair<GameObject, GameObject>(a, b));
         }
 
         /// <summary>a walks out of the trigger b: both get OnTriggerExit.</summary>
@@ -201,12 +201,15 @@ namespace UnityEngine
             SendTo(b, "OnCollisionEnter", new Collision(a));
         }
 
-        static void Touch(GameObject a, GameObject b, string message)
+        /// <summary>Both get the message when both are active with their colliders enabled, as the physics engine would.</summary>
+        static bool Touch(GameObject a, GameObject b, string message)
         {
             Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
             if (ca == null || cb == null) throw new ArgumentException("Triggers need a collider on both objects");
+            if (!ca.enabled || !cb.enabled || !a.activeInHierarchy || !b.activeInHierarchy) return false;
             SendTo(a, message, cb);
             SendTo(b, message, ca);
+            return true;
         }
 
         static void SendTo(GameObject go, string message, object arg)
@@ -619,6 +622,7 @@ namespace UnityEngine
                         }
                         f.SetValue(c, copy);
                     }
+                    else if (v is IDictionary) f.SetValue(c, Activator.CreateInstance(v.GetType(), v));
                     else if (v is IList list && v.GetType().IsGenericType)
                     {
                         IList copy = (IList)Activator.CreateInstance(v.GetType());
