@@ -82,4 +82,48 @@ public class CarTests : GameTest
         Assert.False(gc.DontHitCivilliansGO.activeSelf);
         NoErrors();
     }
+
+    [Fact]
+    public void TakenCarFallsToPhysicsCarriesTheDetectorAndIsPulled()
+    {
+        SittingInCarS car = null;
+        Pullanobject pull = null;
+        GameObject detector = null, player = null;
+        Play(() =>
+        {
+            detector = Box("detector", "Dect");
+            car = Go("car", null, typeof(Rigidbody), typeof(SWS.splineMove), typeof(SittingInCarS)).GetComponent<SittingInCarS>();
+            car.GetComponent<Rigidbody>().isKinematic = true;
+            car.transform.position = new Vector3(5, 0, 0);
+            car.Artificialtyres = Go("fakeTyres");
+            car.OriginalTyres = new[] { Go("tyre", null, typeof(MeshRenderer)) };
+            car.OriginalTyres[0].GetComponent<MeshRenderer>().enabled = false;
+            player = Box("player", "Player", typeof(PlayercarDetector));
+            player.transform.position = new Vector3(0, 0, 3);
+            pull = Go("pulled", null, typeof(Rigidbody), typeof(Pullanobject)).GetComponent<Pullanobject>();
+            pull.attractedTo = Go("magnet");
+            pull.attractedTo.transform.position = new Vector3(10, 0, 0);
+        });
+        Step();
+        Assert.Same(player.transform, detector.transform.parent);
+        Assert.Equal(new Vector3(0, 1, 3), detector.transform.position);
+
+        player.GetComponent<PlayercarDetector>().enabled = false;
+        car.SitInCarOperations();
+        Step();
+        Rigidbody body = car.GetComponent<Rigidbody>();
+        Assert.True(!body.isKinematic && body.useGravity && !car.Artificialtyres.activeSelf);
+        Assert.True(car.OriginalTyres[0].GetComponent<MeshRenderer>().enabled && car.GetComponent<SWS.splineMove>() == null);
+        Assert.Same(car.transform, detector.transform.parent);
+        Assert.Equal(new Vector3(5, 0, 0), detector.transform.position);
+
+        // A pull of 55 per unit over 10 units, for one physics step of 0.02 s.
+        pull.PullCar();
+        Assert.Equal(new Vector3(11, 0, 0), pull.rb.velocity);
+        PressKey(KeyCode.J);
+        Step();
+        Assert.Equal(new Vector3(22, 0, 0), pull.rb.velocity);
+        NoErrors();
+    }
 }
+

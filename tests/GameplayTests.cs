@@ -385,6 +385,37 @@ public class GameplayTests : GameplayTest
     }
 
     [Fact]
+    public void GunLabelsShowTheirGunAndTheSaloonSuggestsSideQuests()
+    {
+        GameController gc = Gameplay();
+        Do("click store");
+        Do("click storeoff");
+        StoreManager store = StoreManager.instance;
+        Do("enter textLabel_AK47");
+        Assert.True(store.gunPropertiesPanels[0].activeSelf && WeaponSelector.isStoreActive);
+        Assert.Equal(1, gc.gunCloseAudioGO.GetComponent<AudioSource>().timesPlayed);
+        WeaponSelector.instance.destroyGCParticles();
+        Assert.False(Obj("particles").activeSelf);
+        Do("exit textLabel_AK47");
+        Assert.False(store.gunPropertiesPanels[0].activeSelf);
+        Do("enter textLabel_AK47");
+        Build.Add<OnDoGunAction>("gunAction").HideProperties();
+        Assert.False(store.gunPropertiesPanels[0].activeSelf);
+        Do("exit SA");
+        Assert.False(WeaponSelector.isStoreActive);
+
+        Do("enter AS");
+        Do("wait 2");
+        Assert.True(GameController.isSaloonActive && WeaponSelector.instance.questHandAnim.activeSelf);
+        Assert.Equal("Now you can play side Quest from this button", Typed(gc));
+        Do("exit AS");
+        GameController.isLevelLoaded = true;
+        Do("enter AS");
+        Do("wait 2");
+        Assert.Equal("Move towards counter to proceed", Typed(gc));
+    }
+
+    [Fact]
     public void CashPickupAndEnemyDropsAddGoldWithPopups()
     {
         Returning(100);

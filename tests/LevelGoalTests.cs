@@ -121,4 +121,63 @@ public class LevelGoalTests : GameTest
         Assert.False(des.activeSelf || des.GetComponent<bl_MiniMapItem>().iconShown);
         Assert.Equal(2, Wins);
     }
+
+    [Fact]
+    public void HackPropsWoodsAndTeleportPointsFollowTheirLevel()
+    {
+        Level6HB hack = null;
+        Q2Props q2 = null;
+        GameObject bs = null, gunLevel = null;
+        Play(() =>
+        {
+            Gc();
+            gc.StoreTPPointGO = Go("storeTP");
+            gc.tppointstohide = new[] { Go("tp") };
+            hack = Add<Level6HB>("hack");
+            hack.player = Go("player", null, typeof(Animator));
+            hack.progressBarImage = Add<UnityEngine.UI.Image>("bar");
+            hack.progressBarImage.fillAmount = 0;
+            hack.RaysProcess = Off("rays");
+            hack.HackedText = Off("hacked");
+            hack.CS = Go("cs");
+            hack.HackedButton = Go("hackButton");
+            hack.ProgressBar = Go("progress");
+            (q2 = Add<Q2Props>("q2")).props = new[] { Go("round1"), Off("round2") };
+            Add<activatingshootingwoods>("woods").woods = new[] { Off("wood1"), Off("wood2") };
+            Add<HideTPLev1>("level1").hide = true;
+            Add<Level5hidetp>("level5");
+            Level5DiableGun gun = Add<Level5DiableGun>("gun");
+            gun.OuterTPPoint = Go("outerTP");
+            gun.WinningPoint = Off("winPoint");
+            gunLevel = gun.gameObject;
+            EnableBS enable = Add<EnableBS>("bs");
+            enable.Props = Off("props");
+            bs = enable.gameObject;
+        });
+        Step();
+        Assert.False(gc.tppointstohide[0].activeSelf || gc.StoreTPPointGO.activeSelf);
+        Run(0.3f);
+        Assert.False(hack.player.GetComponent<Animator>().enabled);
+
+        hack.onHackButtonPress();
+        q2.enableMovingWoodsRounds(1);
+        Assert.True(hack.RaysProcess.activeSelf && hack.player.GetComponent<Animator>().enabled);
+        Run(1.1f);
+        Assert.True(GameObject.Find("wood1").activeSelf && GameObject.Find("round2") != null && !q2.props[0].activeSelf);
+        Assert.Null(GameObject.Find("wood2"));
+        Run(1f);
+        Assert.True(hack.startProgressBar && !hack.HackedButton.activeSelf);
+        Run(3.1f);
+        Assert.True(hack.HackedText.activeSelf && !hack.ProgressBar.activeSelf);
+        Assert.True(hack.progressBarImage.fillAmount > 0.9f && hack.CS != null);
+        Run(2.5f);
+        Assert.Equal(1f, hack.progressBarImage.fillAmount);
+        Assert.True(hack.CS == null);
+
+        bs.GetComponent<EnableBS>().EnableProps();
+        Assert.True(GameObject.Find("props") != null && !bs.activeSelf);
+        gunLevel.SetActive(false);
+        Assert.True(gc.StoreTPPointGO.activeSelf && !GameObject.Find("outerTP") && GameObject.Find("winPoint"));
+        NoErrors();
+    }
 }
