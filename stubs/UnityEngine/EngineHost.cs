@@ -289,8 +289,6 @@ namespace UnityEngine
             pendingScene = index;
         }
 
-        internal static int SceneCount { get { return scenes.Count; } }
-
         static void Wake(GameObject go)
         {
             foreach (Component c in go.components.ToArray())

@@ -109,8 +109,6 @@ namespace UnityEngine
             if (was != activeInHierarchy) EngineHost.ActivationChanged(this, !was);
         }
 
-        public bool CompareTag(string t) { return tagName == t; }
-
         public T GetComponent<T>()
         {
             foreach (Component c in components)
@@ -118,15 +116,6 @@ namespace UnityEngine
                 if (c is T found) return found;
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c)) return c;
-            }
-            return null;
         }
 
         public T GetComponentInChildren<T>()
@@ -195,9 +184,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public bool CompareTag(string t) { return gameObject.CompareTag(t); }
     }
 
     public class Behaviour : Component
@@ -282,7 +269,6 @@ namespace UnityEngine
     {
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
     }
 

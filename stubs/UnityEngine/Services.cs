@@ -13,7 +13,7 @@ namespace UnityEngine
         A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Force, Impulse }
 
     public static class Input
     {
@@ -196,7 +196,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public class AsyncOperation { }
@@ -213,7 +212,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene()
         {
-            return new Scene { name = EngineHost.ActiveScene, buildIndex = EngineHost.sceneIndex };
+            return new Scene { name = EngineHost.ActiveScene };
         }
     }
 }
