@@ -8,17 +8,12 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        Linear,
-        InQuad,
-        OutQuad,
-        InOutQuad
+        Linear
     }
 
     public enum RotateMode
     {
         Fast,
-        FastBeyond360,
-        WorldAxisAdd,
         LocalAxisAdd
     }
 
@@ -30,7 +25,7 @@ namespace DG.Tweening
     {
         private static readonly List<Tween> running = new List<Tween>();
 
-        internal Ease ease = Ease.OutQuad;
+        internal Ease ease = Ease.Linear;
         internal int loops = 1;
 
         private readonly float duration;
@@ -128,22 +123,11 @@ namespace DG.Tweening
         }
 
         /// <summary>
-        /// Fraction of the run done at the elapsed time, shaped by the ease.
+        /// Fraction of the run done at the elapsed time (linear, the only ease the game uses).
         /// </summary>
         protected float EasedFraction(float elapsed)
         {
-            float t = duration > 0f ? Math.Clamp(elapsed / duration, 0f, 1f) : 1f;
-            switch (ease)
-            {
-                case Ease.InQuad:
-                    return t * t;
-                case Ease.OutQuad:
-                    return t * (2f - t);
-                case Ease.InOutQuad:
-                    return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-                default:
-                    return t;
-            }
+            return duration > 0f ? Math.Clamp(elapsed / duration, 0f, 1f) : 1f;
         }
 
         private static void StepAll()
@@ -227,7 +211,6 @@ namespace DG.Tweening
         {
             runLength = Math.Max(0f, duration);
             this.onUpdate = onUpdate;
-            ease = Ease.Linear;
         }
 
         protected override void ApplyAt(float elapsed)
@@ -262,17 +245,13 @@ namespace DG.Tweening
         protected override void ApplyAt(float elapsed)
         {
             float fraction = EasedFraction(elapsed);
-            switch (mode)
+            if (mode == RotateMode.LocalAxisAdd)
             {
-                case RotateMode.LocalAxisAdd:
-                    target.localRotation = target.localRotation * Quaternion.Euler(endValue * (fraction - appliedFraction));
-                    break;
-                case RotateMode.WorldAxisAdd:
-                    target.rotation = Quaternion.Euler(endValue * (fraction - appliedFraction)) * target.rotation;
-                    break;
-                default:
-                    target.rotation = Quaternion.Euler(startAngles + change * fraction);
-                    break;
+                target.localRotation = target.localRotation * Quaternion.Euler(endValue * (fraction - appliedFraction));
+            }
+            else
+            {
+                target.rotation = Quaternion.Euler(startAngles + change * fraction);
             }
             appliedFraction = fraction;
         }
