@@ -72,7 +72,7 @@ public class HelperScriptTests : EngineTest
         animHit.EnableDisableObjectOnCollision();
         animPlain.EnableDisableObjectOnCollision();
         Step();
-        Assert.False(hit.ObjectForAction.activeSelf || hit.gameObject || animHit.gameObject);
+        Assert.False(hit.ObjectForAction.activeSelf || hit || animHit);
         Assert.False(plain.ObjectForAction.activeSelf || animPlain.A.enabled);
         Assert.True(animHit.A.enabled);
         plain.EDO();

@@ -58,6 +58,7 @@ public class MissionTests : GameplayTest
         EngineHost.Step();
         Assert.Equal(new Vector3(3, 0, 4), line.GetPosition(0));
 
+        gc.showMessage("Go on"); // the voice-over plays through the dialogue, so only while it shows
         Do("enter Des1");
         Assert.False(des1.activeSelf || des1.GetComponent<bl_MiniMapItem>().iconShown);
         Assert.True(des2.activeSelf);

@@ -12,10 +12,19 @@ namespace SWS
     {
         public Vector3[] waypoints;
         public float speed = 5f;
+        public bool onStart;
         public Tweener tween;
 
         private Vector3[] path;
         private float pathSpeed;
+
+        private void Start()
+        {
+            if (onStart)
+            {
+                StartMove();
+            }
+        }
 
         /// <summary>
         /// Starts from the first waypoint; the run lasts path length / speed.

@@ -95,8 +95,11 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
+        Vector3 lastPosition;
+        bool measured;
 
-        public Vector3 velocity { get; internal set; }
+        /// <summary>How fast its object moved over the last frame.</summary>
+        public Vector3 velocity { get; private set; }
         public AnimatorUpdateMode updateMode { get; set; }
 
         /// <summary>The state last asked for with Play.</summary>
@@ -125,6 +128,14 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { parameters[StringToHash(name)] = value; }
         public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
         public void Play(string stateName) { currentState = stateName; }
+
+        internal override void EngineUpdate()
+        {
+            Vector3 now = transform.position;
+            velocity = measured && Time.deltaTime > 0f ? (now - lastPosition) / Time.deltaTime : Vector3.zero;
+            lastPosition = now;
+            measured = true;
+        }
     }
 
     public class Animation : Behaviour
@@ -157,11 +168,23 @@ namespace UnityEngine
 
         public void Play()
         {
+            if (!Playable()) return;
             playedAt = Time.time;
             Record(clip);
         }
 
-        public void PlayOneShot(AudioClip oneShot) { Record(oneShot); }
+        public void PlayOneShot(AudioClip oneShot)
+        {
+            if (Playable()) Record(oneShot);
+        }
+
+        /// <summary>As in Unity, a disabled source or one on an inactive object plays nothing.</summary>
+        bool Playable()
+        {
+            if (enabled && gameObject.activeInHierarchy) return true;
+            Debug.LogWarning("Can not play a disabled audio source");
+            return false;
+        }
 
         void Record(AudioClip played)
         {
@@ -248,10 +271,11 @@ namespace UnityEngine.AI
         internal override void EngineUpdate()
         {
             if (!hasPath || isStopped) return;
+            // As Unity's agent: a whole step a frame, never past the destination, and no more once
+            // within the stopping distance.
             Vector3 to = destination - transform.position;
-            float left = to.magnitude - stoppingDistance;
-            if (left <= 0f) return;
-            transform.position += to.normalized * Math.Min(left, speed * Time.deltaTime);
+            if (to.magnitude <= stoppingDistance) return;
+            transform.position += to.normalized * Math.Min(to.magnitude, speed * Time.deltaTime);
         }
     }
 }

@@ -252,7 +252,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in live.ToArray())
             {
-                if (go.transform.parent == null && !go.keptOnLoad && !go.destroyed) DestroyNow(go, true);
+                if (!go.destroyed && go.transform.parent == null && !go.keptOnLoad) DestroyNow(go, true);
             }
             contacts.Clear();
             destroys.Clear();
@@ -538,7 +538,7 @@ namespace UnityEngine
                 foreach (Component c in go.components) c.destroyed = true;
                 live.Remove(go);
             }
-            if (root.transform.parent != null) root.transform.parent.children.Remove(root.transform);
+            if (root.tf.parentTransform != null) root.tf.parentTransform.children.Remove(root.tf);
         }
 
         /// <summary>Copies an object with its children and components; references inside the original point at the copies.</summary>
@@ -576,9 +576,9 @@ namespace UnityEngine
             go.selfActive = source.selfActive;
             map[source] = go;
             Transform t = source.transform is RectTransform ? new RectTransform { anchoredPosition = ((RectTransform)source.transform).anchoredPosition } : new Transform();
-            t.gameObject = go;
+            t.owner = go;
             go.components[0] = t;
-            go.transform = t;
+            go.tf = t;
             map[source.transform] = t;
             t.localPosition = source.transform.localPosition;
             t.localRotation = source.transform.localRotation;
@@ -592,7 +592,7 @@ namespace UnityEngine
             {
                 if (c is Transform) continue;
                 Component cc = (Component)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
-                cc.gameObject = go;
+                cc.owner = go;
                 if (cc is MonoBehaviour mb) { mb.awoken = false; mb.started = false; }
                 go.components.Add(cc);
                 map[c] = cc;

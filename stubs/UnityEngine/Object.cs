@@ -15,8 +15,14 @@ namespace UnityEngine
 
         public string name
         {
-            get { return this is Component c ? c.gameObject.objectName : objectName; }
-            set { if (this is Component c) c.gameObject.objectName = value; else objectName = value; }
+            get { return this is Component c ? c.owner.objectName : objectName; }
+            set { if (this is Component c) c.owner.objectName = value; else objectName = value; }
+        }
+
+        /// <summary>As in Unity, a destroyed object's engine members throw.</summary>
+        internal void Alive()
+        {
+            if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
         }
 
         public static bool operator ==(Object a, Object b)
@@ -47,7 +53,7 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keptOnLoad = true;
+            if (go != null) go.transform.root.owner.keptOnLoad = true;
         }
 
         public static T Instantiate<T>(T original) where T : Object
@@ -69,7 +75,13 @@ namespace UnityEngine
         internal bool keptOnLoad;
         string tagName = "Untagged";
 
-        public Transform transform { get; internal set; }
+        internal Transform tf;
+
+        public Transform transform
+        {
+            get { Alive(); return tf; }
+        }
+
         public int layer { get; set; }
         public GameObject gameObject { get { return this; } }
 
@@ -84,9 +96,9 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            transform = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
-            transform.gameObject = this;
-            this.components.Add(transform);
+            tf = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
+            tf.owner = this;
+            this.components.Add(tf);
             EngineHost.Register(this);
             foreach (Type t in components)
             {
@@ -94,15 +106,22 @@ namespace UnityEngine
             }
         }
 
-        public bool activeSelf { get { return selfActive; } }
+        public bool activeSelf { get { Alive(); return selfActive; } }
 
         public bool activeInHierarchy
         {
-            get { return selfActive && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { Alive(); return ActiveNow; }
+        }
+
+        /// <summary>activeInHierarchy for the engine's own use: false once destroyed.</summary>
+        internal bool ActiveNow
+        {
+            get { return selfActive && !destroyed && (tf.parentTransform == null || tf.parentTransform.owner.ActiveNow); }
         }
 
         public void SetActive(bool value)
         {
+            Alive();
             if (value == selfActive) return;
             bool was = activeInHierarchy;
             selfActive = value;
@@ -111,6 +130,7 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
+            Alive();
             foreach (Component c in components)
             {
                 if (c is T found) return found;
@@ -138,8 +158,9 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            Alive();
             Component c = (Component)Activator.CreateInstance(type, true);
-            c.gameObject = this;
+            c.owner = this;
             // As Unity's serializer does, serialized arrays, lists and strings start empty, not null.
             foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
@@ -174,8 +195,14 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
+        internal GameObject owner;
+
+        public GameObject gameObject
+        {
+            get { Alive(); return owner; }
+        }
+
+        public Transform transform { get { Alive(); return owner.transform; } }
 
         public string tag
         {
@@ -183,7 +210,7 @@ namespace UnityEngine
             set { gameObject.tag = value; }
         }
 
-        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+        public T GetComponent<T>() { Alive(); return owner.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
     }
 
@@ -275,5 +302,10 @@ namespace UnityEngine
     public class UnityException : Exception
     {
         public UnityException(string message) : base(message) { }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 }

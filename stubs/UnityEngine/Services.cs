@@ -45,6 +45,8 @@ namespace UnityEngine
 
         public static void LogError(object message) { Write("Error: " + message); }
 
+        public static void LogWarning(object message) { Write("Warning: " + message); }
+
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 
         static void Write(string line)
