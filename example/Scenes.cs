@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The scenes the code loads, in build order. Engine scenes are not written: each is built in code
-/// with only the objects its scripts touch.
+/// with only the objects its scripts touch. "LevelsSelection" and "VehicleSelection" are scenes of
+/// the larger game that this code doesn't hold, so they are registered empty.
 /// </summary>
 public static class Scenes
 {
@@ -13,7 +14,5 @@ public static class Scenes
         EngineHost.AddScene("gameplay", GameplayScene.Create);
         EngineHost.AddScene("LevelsSelection", () => { });
         EngineHost.AddScene("VehicleSelection", () => { });
-        EngineHost.AddScene("gameplayumair", () => { });
-        EngineHost.AddScene("GamePlayumair", () => { });
     }
 }

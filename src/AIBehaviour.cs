@@ -65,10 +65,8 @@ public class AIBehaviour : MonoBehaviour {
 	}
 
 	void Start(){
-		// The player is looked up again after three seconds, overwriting the reference found below
-		// under another name.
 		Invoke ("getPlayer", 3);
-		player = GameObject.Find ("vThirdPersonShooter");
+		player = GameObject.Find ("vThirdPersonShooter Instance");
 		agent = GetComponent<UnityEngine.AI.NavMeshAgent> ();
 		anim = GetComponent<Animator> ();
 		// Patrol stopping distance; entering player range swaps it for chaseStopDistanse.

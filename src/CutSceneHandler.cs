@@ -64,6 +64,6 @@ public class CutSceneHandler : MonoBehaviour
     }
     public void skip()
     {
-        SceneManager.LoadSceneAsync("GamePlayumair");
+        SceneManager.LoadSceneAsync("gameplay");
     }
 }

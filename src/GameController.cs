@@ -447,7 +447,7 @@ public partial class GameController : MonoBehaviour
         switch (B.name)
         {
             case "gameplay":
-                SceneManager.LoadScene("gameplayumair");
+                SceneManager.LoadScene("gameplay");
                 loadingPanel.SetActive(true);
                 break;
             case "store":

@@ -52,7 +52,7 @@ public class CutsceneTests : SceneTest
         Assert.Equal("Ride to the town", Shows("objective"));
 
         Click("skipObjectives");
-        Assert.Equal("GamePlayumair", EngineHost.ActiveScene);
+        Assert.Equal("gameplay", EngineHost.ActiveScene);
     }
 
     [Fact]

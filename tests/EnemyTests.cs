@@ -76,7 +76,8 @@ public class EnemyTests : GameTest
         e.AddComponent<enemyDeadEventScript>().Level4Object = level.gameObject;
         dynamic ai = e.AddComponent<T>();
         ai.takeDamage = 40f;
-        ai.chaseSpeed = ai.chaseStopDistanse = 5f;
+        ai.chaseStopDistanse = 5f;
+        ai.chaseSpeed = 10f;
         ai.blood = MakePrefab(Go("blood"));
         ai.bulletToSpawn = MakePrefab(Go("bullet"));
         ai.shootPoint = Go("muzzle", e.transform).transform;
@@ -84,12 +85,10 @@ public class EnemyTests : GameTest
         return ai;
     }
 
-    // The player walks within the chasing enemy's stop distance: it stops and shoots once.
+    // The player, 20 away, stands still: the chasing enemy ends inside its stop distance, stops and shoots once.
     void CloseInAndGetShot(MonoBehaviour ai)
     {
-        Run(1f);
-        player.transform.position = new Vector3(0, 0, 8);
-        Step();
+        Run(2f);
         Assert.True(ai.GetComponent<NavMeshAgent>().isStopped && ai.GetComponent<Animator>().GetBool("shoot"));
         ((dynamic)ai).Shoot();
         Step();
@@ -173,7 +172,7 @@ public class EnemyTests : GameTest
         GameObject wall = null;
         Play(() =>
         {
-            Player("vThirdPersonShooter", 10);
+            Player("vThirdPersonShooter Instance", 10);
             (wall = Box("wall", "Untagged")).transform.position = new Vector3(0, 0, 5);
             ai = Enemy<AIBehaviour>();
             ai.WallsSense = true;
@@ -193,12 +192,13 @@ public class EnemyTests : GameTest
         Play(() =>
         {
             Gc();
-            Player("vThirdPersonShooter", 20);
+            Player("vThirdPersonShooter Instance", 20);
             ai = Enemy<AIBehaviour>();
         });
         Step();
         ai.CheckPlayerRange();
         CloseInAndGetShot(ai);
+        Assert.True(Time.time < 3f); // hit before its second lookup of the player
         for (int i = 0; i < 3; i++) ai.Takedamage();
         Run(1.5f);
         Assert.Equal((1, 4, "Enemy"), (sfx.timesPlayed, level.totalEnemies, ai.tag));

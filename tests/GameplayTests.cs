@@ -143,7 +143,7 @@ public class GameplayTests : GameplayTest
     [InlineData("Restart", "pausePanel", "gameplay")]
     [InlineData("Home", "pausePanel", "mainmenu")]
     [InlineData("Levels", "pausePanel", "VehicleSelection")]
-    [InlineData("gameplay", "pausePanel", "gameplayumair")]
+    [InlineData("gameplay", "pausePanel", "gameplay")]
     [InlineData("skip", "introPanel", "gameplay")]
     [InlineData("3", "QuestsPanel", "gameplay")]
     public void SceneButtonsShowLoadingAndLoadTheirScene(string button, string panel, string scene)

@@ -271,10 +271,10 @@ namespace UnityEngine.AI
         internal override void EngineUpdate()
         {
             if (!hasPath || isStopped) return;
-            // As Unity's agent: a whole step a frame, never past the destination, and no more once
-            // within the stopping distance.
+            // As Unity's agent: a whole step a frame, never past the destination, until it is
+            // closer than the stopping distance, so it ends inside it.
             Vector3 to = destination - transform.position;
-            if (to.magnitude <= stoppingDistance) return;
+            if (to.magnitude < stoppingDistance) return;
             transform.position += to.normalized * Math.Min(to.magnitude, speed * Time.deltaTime);
         }
     }
