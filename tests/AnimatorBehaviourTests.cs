@@ -44,9 +44,10 @@ public class AnimatorBehaviourTests : EngineTest
         Animator anim = go.GetComponent<Animator>();
         Animal ai = go.GetComponent<Animal>();
         go.GetComponent<Rigidbody>().velocity = new Vector3(5, 0, 0);
-        typeof(Animator).GetProperty("velocity").SetValue(anim, new Vector3(0, 0, 2));
-        anim.updateMode = AnimatorUpdateMode.AnimatePhysics;
         Time.timeScale = 0.5f;
+        go.transform.position = new Vector3(0, 0, 0.02f); // 2 a second over a frame of 0.01 s
+        EngineHost.Step();
+        anim.updateMode = AnimatorUpdateMode.AnimatePhysics;
         FlyDodgeBehaviour inPlace = new FlyDodgeBehaviour { InPlace = true }, rootMotion = new FlyDodgeBehaviour();
         inPlace.OnStateEnter(anim, default, 0);
         rootMotion.OnStateEnter(anim, default, 0);

@@ -66,10 +66,10 @@ public class TrafficTests : GameTest
         {
             car = Box("car", "Vehicle", typeof(CarColliding)).AddComponent<SWS.splineMove>();
             car.waypoints = new[] { Vector3.zero, new Vector3(100, 0, 0) };
+            car.onStart = true;
             car.GetComponent<CarColliding>().tyres = new[] { (tyre = Add<rotatingScript>("tyre")).gameObject };
         });
         Step();
-        car.StartMove();
         float x = 0;
         System.Func<bool> moved = () =>
         {
