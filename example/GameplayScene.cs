@@ -50,7 +50,9 @@ public static class GameplayScene
         gc.RateUsDialogue = Panel("RateUsDialogue", canvas, true, click, "rateus", "crus");
         gc.fadeInOutPanel = Panel("fadeInOutPanel", canvas, false, click);
         Panel("introPanel", canvas, true, click, "skip");
-        gc.storePanel = Panel("storePanel", canvas, false, click, "storeoff");
+        // As in the main menu, the store panel starts showing, so that StoreManager has started
+        // (and set its instance) before the player's triggers use it; "storeoff" closes it.
+        gc.storePanel = Panel("storePanel", canvas, true, click, "storeoff");
         StoreBuilder.Create(gc.storePanel.transform);
         gc.Objects_3D = Build.Go("Objects_3D", null, false);
         gc.QuestsPanel = Panel("QuestsPanel", canvas, false, click, "mquest", "squest", "qback");
@@ -183,7 +185,7 @@ public static class GameplayScene
         inside.position = new Vector3(200, 0, 0);
         gun.AddComponent<TeleportSystemSc>().destinationPoint = inside;
         Build.Trigger("GunW", "TP", world).transform.position = new Vector3(200, 0, 5);
-        foreach (string tag in new[] { "lf", "LW", "SA", "AS" }) Build.Trigger(tag, tag, world);
+        foreach (string tag in new[] { "lf", "SA", "AS" }) Build.Trigger(tag, tag, world);
         Build.Go("particles", Build.Trigger("textLabel_AK47", "Untagged", world).transform);
         Build.Trigger("Cash", "PUCash", world).AddComponent<PUCashProperties>().CashAmount = 50;
         MessageSenderClient message = Build.Trigger("MessageZone", "Untagged", world).AddComponent<MessageSenderClient>();

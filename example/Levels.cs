@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The mission prefabs "Level1".."Level10" that MissionStarter loads from Resources: each tagged
 /// "LH" with a LevelHandler walking the player through its destinations "Des1".."DesN" (the last
-/// one Final), and where the game has one, that level's own script.
+/// one Final), its win zone "LW", and where the game has one, that level's own script.
 /// </summary>
 public static class Levels
 {
@@ -31,6 +31,7 @@ public static class Levels
             d.AddComponent<bl_MiniMapItem>();
             return d;
         });
+        Build.Trigger("LW", "LW", level.transform);
         des[0].AddComponent<PlayVoiceOver>().AC = Build.Clip("level" + n + "VoiceOver");
         GameObject last = des[count - 1];
         switch (n)

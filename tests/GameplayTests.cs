@@ -210,6 +210,7 @@ public class GameplayTests : GameplayTest
         Returning(50);
         PlayerPrefs.SetInt(PP.levelLockPrefs, 2);
         GameController gc = Gameplay();
+        Assert.Equal("No trigger LW here", Program.Do("enter LW")); // the win zone is the mission's
         Do("enter Start3");
         Do("enter LW");
         Assert.Equal(3, PlayerPrefs.GetInt(PP.levelLockPrefs));
@@ -388,8 +389,6 @@ public class GameplayTests : GameplayTest
     public void GunLabelsShowTheirGunAndTheSaloonSuggestsSideQuests()
     {
         GameController gc = Gameplay();
-        Do("click store");
-        Do("click storeoff");
         StoreManager store = StoreManager.instance;
         Do("enter textLabel_AK47");
         Assert.True(store.gunPropertiesPanels[0].activeSelf && WeaponSelector.isStoreActive);
@@ -420,8 +419,6 @@ public class GameplayTests : GameplayTest
     {
         Returning(100);
         GameController gc = Gameplay();
-        Do("click store");
-        Do("click storeoff");
         Do("enter Cash");
         Assert.Equal(150, PlayerPrefs.GetInt(PP.GoldPrefs));
         Assert.Equal("Cash Picked", gc.popupTextGo.GetComponent<Text>().text);
