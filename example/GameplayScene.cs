@@ -133,14 +133,17 @@ public static class GameplayScene
         Build.Go("gun", gc.playerGunhandObject.transform);
         GameObject camera = Build.Add<vThirdPersonCamera>("Main Camera").gameObject;
 
-        // The car: CEES swaps the on-foot rig for the driving rig.
+        // The car: CEES swaps the on-foot rig for the driving rig, whose controls hold the button
+        // that gets out of the car.
         CEES car = Build.Add<CEES>("Car");
         GameObject driver = Build.Go("CarPlayer", car.transform, false);
         driver.AddComponent<CapsuleCollider>();
         Dress(driver.AddComponent<DressUpPlayer>());
         gc.CarPlayer = driver;
         car.invectorThings = new[] { player, camera };
-        car.driverSystemThings = new[] { driver, Build.Go("CarCamera", car.transform, false) };
+        GameObject carControls = Build.Go("carControls", canvas, false);
+        Build.Btn("getOut", carControls.transform, b => car.OutOFTheCar());
+        car.driverSystemThings = new[] { driver, Build.Go("CarCamera", car.transform, false), carControls };
         Build.Trigger("CarHandle", "HandleTrigger", car.transform);
 
         // Missions: a start point per level, shown for the saved level.

@@ -71,8 +71,10 @@ public static class Program
             case "exit":
                 GameObject trigger = Find(arg).FirstOrDefault(g => g.GetComponent<Collider>() != null);
                 if (trigger == null) return "No trigger " + arg + " here";
-                if (words[0] == "enter") EngineHost.EnterTrigger(Player(), trigger);
-                else EngineHost.ExitTrigger(Player(), trigger);
+                GameObject player = Player();
+                if (player == null) return "No player here to walk";
+                if (words[0] == "enter") EngineHost.EnterTrigger(player, trigger);
+                else EngineHost.ExitTrigger(player, trigger);
                 EngineHost.Step();
                 return "";
             case "key":
@@ -89,7 +91,14 @@ public static class Program
             case "look":
                 return Look();
             case "scene":
-                EngineHost.LoadScene(arg);
+                try
+                {
+                    EngineHost.LoadScene(arg);
+                }
+                catch (ArgumentException)
+                {
+                    return "No scene " + arg;
+                }
                 EngineHost.Step();
                 return "";
             default:
@@ -97,11 +106,12 @@ public static class Program
         }
     }
 
-    /// <summary>The object tagged Player, or in the cutscene the camera that walks through it.</summary>
+    /// <summary>The object tagged Player, the driver while the player is in the car, or in the cutscene the camera that walks through it.</summary>
     static GameObject Player()
     {
         GameObject player = GameObject.FindGameObjectWithTag("Player");
         if (player != null) return player;
+        if (CEES.instance != null && CEES.instance.driverSystemThings[0].activeInHierarchy) return CEES.instance.driverSystemThings[0];
         return EngineHost.Objects().FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<cutSceneCamera1>() != null);
     }
 

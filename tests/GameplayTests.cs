@@ -161,6 +161,21 @@ public class GameplayTests : GameplayTest
     }
 
     [Fact]
+    public void TheDriverTakesThePlayersCommandsUntilTheCarsButtonGetsHimOut()
+    {
+        GameController gc = Gameplay();
+        Do("enter CarHandle");
+        Do("key F");
+        Assert.True(!gc.player.activeSelf && gc.CarPlayer.activeSelf);
+        Do("enter Start1");
+        Do("exit Start1");
+        Do("click getOut");
+        Do("wait 0.8");
+        Assert.True(gc.player.activeSelf && !gc.CarPlayer.activeSelf && !CEES.InSittingPosition);
+        Assert.Equal("No button getOut to press here", Program.Do("click getOut"));
+    }
+
+    [Fact]
     public void QuestsAreRefusedDuringTheTutorialOrALevelUntilCQuestClosesIt()
     {
         GameController gc = Gameplay();
