@@ -110,13 +110,7 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { Alive(); return ActiveNow; }
-        }
-
-        /// <summary>activeInHierarchy for the engine's own use: false once destroyed.</summary>
-        internal bool ActiveNow
-        {
-            get { return selfActive && !destroyed && (tf.parentTransform == null || tf.parentTransform.owner.ActiveNow); }
+            get { Alive(); return selfActive && (tf.parentTransform == null || tf.parentTransform.owner.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
