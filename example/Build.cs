@@ -40,10 +40,12 @@ public static class Build
         return new AudioClip { name = name };
     }
 
+    /// <summary>A source that plays its own clip when the scripts ask, not by itself.</summary>
     public static AudioSource Sound(string name, Transform parent = null, bool active = true)
     {
         AudioSource s = Add<AudioSource>(name, parent, active);
         s.clip = Clip(name);
+        s.playOnAwake = false;
         return s;
     }
 

@@ -33,6 +33,7 @@ public static class CutsceneScene
         GameObject message = Build.Trigger("message", "message");
         message.AddComponent<MessageBox>().messageToTrigger = "Someone is watching";
         message.AddComponent<AudioSource>().clip = Build.Clip("message");
+        message.GetComponent<AudioSource>().playOnAwake = false;
         Build.Trigger("CDes", "CDes");
 
         // CDes calls GameController.instance.ShowFadeInOutPanel(). The controller is disabled so

@@ -69,13 +69,14 @@ public static class GameplayScene
             Build.Txt("label", Build.Go("status", b.transform).transform);
             return b.gameObject;
         });
-        // infoDialogue: 0 the typed text, 1 its close button, 2 the voice-over source.
+        // infoDialogue: 0 the typed text, 1 its close button, 2 the voice-over source, which plays
+        // the clip it was handed each time the dialogue opens.
         gc.infoDialogue = Build.Go("infoDialogue", canvas, false);
         TextTyper typer = gc.infoDialogue.AddComponent<TextTyper>();
         typer.textComp = Build.Txt("text", gc.infoDialogue.transform);
         typer.typeClip = Build.Clip("typing");
         Build.Btn("closed", gc.infoDialogue.transform, click);
-        Build.Sound("voiceOver", gc.infoDialogue.transform);
+        Build.Add<AudioSource>("voiceOver", gc.infoDialogue.transform);
         gc.infoDialogue2 = Build.Go("infoDialogue2", canvas, false);
 
         // Sounds
@@ -113,7 +114,8 @@ public static class GameplayScene
         }
 
         // The player
-        GameObject player = Build.Go("Player");
+        // Named as the enemies' AIBehaviour looks the player up.
+        GameObject player = Build.Go("vThirdPersonShooter Instance");
         player.tag = "Player";
         player.AddComponent<CapsuleCollider>();
         player.AddComponent<PlayerLevelHandler>();

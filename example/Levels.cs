@@ -32,7 +32,9 @@ public static class Levels
             return d;
         });
         Build.Trigger("LW", "LW", level.transform);
+        // A destination with a voice-over reads its message out.
         des[0].AddComponent<PlayVoiceOver>().AC = Build.Clip("level" + n + "VoiceOver");
+        des[0].GetComponent<UpdateDestination>().showMessage = "Head for the next marker";
         GameObject last = des[count - 1];
         switch (n)
         {

@@ -74,7 +74,7 @@ public static class Program
                 GameObject player = Player();
                 if (player == null) return "No player here to walk";
                 if (words[0] == "enter") EngineHost.EnterTrigger(player, trigger);
-                else EngineHost.ExitTrigger(player, trigger);
+                else if (!EngineHost.ExitTrigger(player, trigger)) return "The player isn't in " + arg;
                 EngineHost.Step();
                 return "";
             case "key":

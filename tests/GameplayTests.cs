@@ -405,8 +405,12 @@ public class GameplayTests : GameplayTest
     {
         GameController gc = Gameplay();
         StoreManager store = StoreManager.instance;
+        Do("enter SA");
         Do("enter textLabel_AK47");
         Assert.True(store.gunPropertiesPanels[0].activeSelf && WeaponSelector.isStoreActive);
+        // Leaving a trigger never entered is no exit, so the properties stay.
+        Assert.Equal("The player isn't in AS", Program.Do("exit AS"));
+        Assert.True(store.gunPropertiesPanels[0].activeSelf);
         Assert.Equal(1, gc.gunCloseAudioGO.GetComponent<AudioSource>().timesPlayed);
         WeaponSelector.instance.destroyGCParticles();
         Assert.False(Obj("particles").activeSelf);

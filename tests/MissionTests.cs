@@ -48,7 +48,6 @@ public class MissionTests : GameplayTest
     public void DestinationsComeOneAfterAnotherWithTheGuideLineFollowingThePlayer()
     {
         GameController gc = Gameplay();
-        PrefabDes(1, 1).showMessage = "Follow the road";
         Do("enter Start1");
         GameObject des1 = Des(gc, 1), des2 = Des(gc, 2), des3 = Des(gc, 3);
         Assert.False(des2.activeSelf || des3.activeSelf);
@@ -58,14 +57,20 @@ public class MissionTests : GameplayTest
         EngineHost.Step();
         Assert.Equal(new Vector3(3, 0, 4), line.GetPosition(0));
 
-        gc.showMessage("Go on"); // the voice-over plays through the dialogue, so only while it shows
+        // The voice-over is handed to the hidden dialogue's source, which plays it as its message opens.
+        AudioSource voice = gc.infoDialogue.transform.GetChild(2).GetComponent<AudioSource>();
+        Assert.False(gc.infoDialogue.activeSelf);
         Do("enter Des1");
         Assert.False(des1.activeSelf || des1.GetComponent<bl_MiniMapItem>().iconShown);
         Assert.True(des2.activeSelf);
         Assert.Equal(des2.transform.position, line.GetPosition(1));
-        Assert.Same(des1.GetComponent<PlayVoiceOver>().AC, gc.infoDialogue.transform.GetChild(2).GetComponent<AudioSource>().lastPlayed);
+        Assert.Same(des1.GetComponent<PlayVoiceOver>().AC, voice.lastPlayed);
         Do("wait 1");
-        Assert.Equal("Follow the road", Typed(gc));
+        Assert.Equal(des1.GetComponent<UpdateDestination>().showMessage, Typed(gc));
+        Do("click closed");
+        int played = voice.timesPlayed;
+        gc.showMessage("Go on");
+        Assert.Equal(played, voice.timesPlayed);
         Do("enter Des2");
         Assert.True(des3.activeSelf);
         Do("enter Des3");
@@ -94,6 +99,7 @@ public class MissionTests : GameplayTest
         prefab.destination_Type = type;
         prefab.TurnOn_Objects = new[] { props };
         prefab.destroyLR = true;
+        prefab.showMessage = "";
         Do("enter Start1");
         Assert.Equal(type == DestinationType.Action, props.activeSelf);
         Do("enter Des1");

@@ -160,6 +160,9 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
 
+        /// <summary>As in Unity, on by default: the source plays its clip each time its object becomes active.</summary>
+        public bool playOnAwake { get; set; } = true;
+
         /// <summary>How many times this source played, and what it played last: recorded, not heard.</summary>
         public int timesPlayed { get; private set; }
         public AudioClip lastPlayed { get; private set; }
@@ -176,6 +179,11 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip oneShot)
         {
             if (Playable()) Record(oneShot);
+        }
+
+        internal void Awoken()
+        {
+            if (playOnAwake && enabled && clip != null) Play();
         }
 
         /// <summary>As in Unity, a disabled source or one on an inactive object plays nothing.</summary>

@@ -185,12 +185,13 @@ namespace UnityEngine
             if (Touch(a, b, "OnTriggerEnter")) contacts.Add(new KeyValuePair<GameObject, GameObject>(a, b));
         }
 
-        /// <summary>a walks out of the trigger b: both get OnTriggerExit.</summary>
-        public static void ExitTrigger(GameObject a, GameObject b)
+        /// <summary>a walks out of the trigger b: as in Unity, only a pair that entered and hasn't left gets OnTriggerExit. False when it wasn't inside.</summary>
+        public static bool ExitTrigger(GameObject a, GameObject b)
         {
-            contacts.RemoveAll(c => c.Key == a && c.Value == b || c.Key == b && c.Value == a);
+            if (contacts.RemoveAll(c => c.Key == a && c.Value == b || c.Key == b && c.Value == a) == 0) return false;
             RunStarts();
             Touch(a, b, "OnTriggerExit");
+            return true;
         }
 
         /// <summary>a and b collide: both get OnCollisionEnter.</summary>
@@ -299,19 +300,24 @@ namespace UnityEngine
                     Send(mb, "Awake");
                     if (mb.enabled && go.activeInHierarchy) Send(mb, "OnEnable");
                 }
+                else if (c is AudioSource source && go.activeInHierarchy) source.Awoken();
             }
         }
 
         internal static void ActivationChanged(GameObject root, bool active)
         {
             if (building > 0 || root.isPrefab) return;
+            HashSet<GameObject> reached = new HashSet<GameObject>();
             foreach (GameObject go in Hierarchy(root))
             {
-                if (go != root && !go.selfActive) continue;
+                // Only what was or becomes active with root: below an inactive child nothing changes.
+                if (go != root && !(go.selfActive && reached.Contains(go.tf.parentTransform.owner))) continue;
+                reached.Add(go);
                 if (active)
                 {
                     foreach (Component c in go.components.ToArray())
                     {
+                        if (c is AudioSource source) source.Awoken();
                         if (!(c is MonoBehaviour mb)) continue;
                         if (!mb.awoken)
                         {
