@@ -22,6 +22,7 @@ public class AdsManager : MonoBehaviour
 
     //Testing ads
     public enum Mode { Live, Test};
+    [SerializeField]
     private Mode gameMode;
     public enum TestingDevice { galaxyE7, J7, galaxyTabA};
     public TestingDevice device;
@@ -93,6 +94,16 @@ public class AdsManager : MonoBehaviour
         //auto cache chartboost ads
         Chartboost.setAutoCacheAds(true);
         //initialize admob
+#if UNITY_IOS
+        if (isTestMode)
+        {
+            appId = iosAdmobTestAppId;
+        }
+        else
+        {
+            appId = iosAdmobAppId;
+        }
+#else
         if (isTestMode)
         {
             appId = androidAdmobTestAppId;
@@ -101,6 +112,7 @@ public class AdsManager : MonoBehaviour
         {
             appId = androidAdmobAppId;
         }
+#endif
         //try admob connection
         try
         {
@@ -110,8 +122,9 @@ public class AdsManager : MonoBehaviour
             RequestBanner();
             RequestInterstitial();
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            Debug.LogError(e);
 
 
         }
@@ -120,8 +133,9 @@ public class AdsManager : MonoBehaviour
         {
             RequestUnityAd();
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            Debug.LogError(e);
 
 
         }
@@ -131,8 +145,9 @@ public class AdsManager : MonoBehaviour
         {
             Chartboost.setAutoCacheAds(true);
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            Debug.LogError(e);
 
         }
 
@@ -198,6 +213,16 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void RequestBanner()
     {
+#if UNITY_IOS
+        if (isTestMode)
+        {
+            adUnitIdBanner = iosAdmobTestBanner;
+        }
+        else
+        {
+            adUnitIdBanner = iosAdmobBanner;
+        }
+#else
         if (isTestMode)
         {
             adUnitIdBanner = androidAdmobTestBanner;
@@ -206,6 +231,7 @@ public class AdsManager : MonoBehaviour
         {
             adUnitIdBanner = androidAdmobBanner;
         }
+#endif
         if (bannerView != null)
         {
             bannerView.Destroy();
@@ -230,6 +256,16 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void RequestInterstitial()
     {
+#if UNITY_IOS
+        if (isTestMode)
+        {
+            adUnitIdInterstitial = iosAdmobTestInterstitial;
+        }
+        else
+        {
+            adUnitIdInterstitial = iosAdmobInterstitial;
+        }
+#else
         if (isTestMode)
         {
             adUnitIdInterstitial = androidAdmobTestInterstitial;
@@ -238,6 +274,7 @@ public class AdsManager : MonoBehaviour
         {
             adUnitIdInterstitial = androidAdmobInterstitial;
         }
+#endif
 
         if (interstitial != null)
         {
@@ -258,7 +295,11 @@ public class AdsManager : MonoBehaviour
     }
     public void RequestUnityAd()
     {
+#if UNITY_IOS
+        Advertisement.Initialize(iosUnityId, true);
+#else
         Advertisement.Initialize(androidUnityId, true);
+#endif
     }
     public void ShowInterstitial()
     {

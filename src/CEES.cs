@@ -61,7 +61,7 @@ public class CEES : MonoBehaviour
             PositionGot = false;
             var R1 = invectorThings[0].transform.rotation;
             var R2 = driverSystemThings[1].transform.rotation;
-            invectorThings[0].transform.rotation = new Quaternion(R1.x, R2.y, R1.y, R1.w);
+            invectorThings[0].transform.rotation = new Quaternion(R1.x, R2.y, R1.z, R1.w);
         }
     }
     /// <summary>

@@ -370,7 +370,7 @@ public partial class GameController : MonoBehaviour
 
     public void enableGunAfterHorseRiding() {
 
-        if (playerGunhandObject.transform.GetChild(0)) {
+        if (playerGunhandObject.transform.childCount > 0) {
             playerGunhandObject.transform.GetChild(0).gameObject.SetActive(true);
         }
         

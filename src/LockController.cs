@@ -36,7 +36,7 @@ public class LockController : MonoBehaviour
         Target.transform.GetChild(0).gameObject.GetComponent<Image>().enabled = false;
         Target.GetComponent<Animator>().enabled = true;
         Target.transform.GetChild(0).gameObject.GetComponent<BoxCollider>().enabled = false;
-        Target.GetComponent<Button>().interactable = true;
+        GetComponent<Button>().interactable = true;
         touchMe.SetActive(true);
     }
 

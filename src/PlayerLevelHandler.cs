@@ -113,6 +113,7 @@ public class PlayerLevelHandler : MonoBehaviour
 
                 if (Permission)
                 {
+                    IsEnabledTeleporting = false;
                     GameController.instance.ShowFadeInOutPanel();
                     // Position changes after 0.7 seconds, behind the fade panel.
                     StartCoroutine(delayInPositioning(C));

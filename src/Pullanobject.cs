@@ -18,7 +18,7 @@ public class Pullanobject : MonoBehaviour
         rb = GetComponent<Rigidbody>();
     }
 
-    void FixedUpdate()
+    void Update()
     {
 
 

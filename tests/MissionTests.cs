@@ -154,7 +154,11 @@ public class MissionTests : GameplayTest
         Assert.Equal(Vector3.zero, player.position);
         Do("wait 0.2");
         Assert.Equal(Obj("GunStoreInside").transform.position, player.position);
+        // Landing in GunW within the 2 s after a teleport leaves the player there.
+        Do("enter GunW");
         Do("wait 2");
+        Assert.Equal(Obj("GunStoreInside").transform.position, player.position);
+        Do("exit GunW");
         Do("enter GunW");
         Do("wait 0.8");
         Assert.Equal(Obj("EP").transform.position, player.position);

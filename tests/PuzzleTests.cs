@@ -104,10 +104,10 @@ public class PuzzleTests : GameTest
         {
             Gc();
             ui = Go("lockUI", Go("LockCanvas").transform);
-            lc = Go("target", ui.transform, typeof(Button), typeof(Image), typeof(Animator)).AddComponent<LockController>();
-            lc.Target = lc.gameObject;
+            lc = Go("lockButton", ui.transform, typeof(Button)).AddComponent<LockController>();
+            lc.Target = Go("target", ui.transform, typeof(Button), typeof(Image), typeof(Animator));
             lc.GetComponent<Button>().onClick.AddListener(lc.Up);
-            Go("pin", lc.transform, typeof(Animator), typeof(BoxCollider), typeof(Image), typeof(GoliTrigger));
+            Go("pin", lc.Target.transform, typeof(Animator), typeof(BoxCollider), typeof(Image), typeof(GoliTrigger));
             lc.touchMe = Go("touchMe");
             lc.timerText = Label("timer");
         });
@@ -118,11 +118,11 @@ public class PuzzleTests : GameTest
     public void PinUpAndFiveMarblesUnlockTheDoor()
     {
         Lock();
-        GameObject pin = lc.transform.GetChild(0).gameObject;
+        GameObject pin = lc.Target.transform.GetChild(0).gameObject;
         Opens(pin);
         // Pin's collider and image, target's image, touchMe and button: swapped while the pin is up.
         System.Func<string> state = () => string.Concat(new[] { pin.GetComponent<BoxCollider>().enabled, pin.GetComponent<Image>().enabled,
-            lc.GetComponent<Image>().enabled, lc.touchMe.activeSelf, lc.GetComponent<Button>().interactable }.Select(b => b ? 1 : 0));
+            lc.Target.GetComponent<Image>().enabled, lc.touchMe.activeSelf, lc.GetComponent<Button>().interactable }.Select(b => b ? 1 : 0));
         Assert.True(Click(lc.GetComponent<Button>()));
         Assert.Equal("11000", state());
         Assert.Equal("Up", pin.GetComponent<Animator>().currentState);
