@@ -12,28 +12,28 @@ public class AutoQualitySettings : MonoBehaviour {
 	
 	}
 	void AutoQualitySettingss(){
-		// Named processorCount but holds system memory in MB; cores holds the processor count.
-		int processorCount = SystemInfo.systemMemorySize;
+		// System memory in MB; cores holds the processor count.
+		int memorySize = SystemInfo.systemMemorySize;
 		int cores = SystemInfo.processorCount;
 
 		if (cores == 1) {
 			// Exactly 700 MB matches neither branch, so the default quality stays. Zero cores also
 			// changes nothing.
-			if (processorCount < 700) {
+			if (memorySize < 700) {
 				QualitySettings.SetQualityLevel (0, true);
 				print ("low");
 			}
-			if (processorCount > 700) {
+			if (memorySize > 700) {
 				QualitySettings.SetQualityLevel (3, true);
 				print ("Mid");
 			}
 		}
 		if (cores >= 2) {
-			if (processorCount < 700) {
+			if (memorySize < 700) {
 				QualitySettings.SetQualityLevel (3, true);
 				print ("Mid");
 			}
-			if (processorCount > 700) {
+			if (memorySize > 700) {
 				QualitySettings.SetQualityLevel (6, true);
 				print ("High");
 			}
