@@ -268,7 +268,7 @@ public class AIBehaviour : MonoBehaviour {
 
 	public void Shoot(){
 
-		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation) as GameObject;
+		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation);
 		Rigidbody rb = Bullet1.AddComponent<Rigidbody>();
 		// A 1000 impulse along the muzzle; the bullet prefab is given a fresh Rigidbody on each
 		// shot.
@@ -278,7 +278,7 @@ public class AIBehaviour : MonoBehaviour {
 	}
 	public void FakeShoot(){
 		
-		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation) as GameObject;
+		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation);
 		Rigidbody rb = Bullet1.AddComponent<Rigidbody>();
 		rb.AddForce (shootPoint.forward * 1000, ForceMode.Impulse);
 		StartEmitters ();

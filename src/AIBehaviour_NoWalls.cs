@@ -252,7 +252,7 @@ public class AIBehaviour_NoWalls : MonoBehaviour {
 
 	public void Shoot(){
 
-		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation) as GameObject;
+		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation);
 		Rigidbody rb = Bullet1.AddComponent<Rigidbody>();
 		rb.AddForce (shootPoint.forward * 1000, ForceMode.Impulse);
 		StartEmitters ();
@@ -260,7 +260,7 @@ public class AIBehaviour_NoWalls : MonoBehaviour {
 	}
 	public void FakeShoot(){
 
-		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation) as GameObject;
+		GameObject Bullet1 = Instantiate (bulletToSpawn, shootPoint.position, shootPoint.rotation);
 		Rigidbody rb = Bullet1.AddComponent<Rigidbody>();
 		rb.AddForce (shootPoint.forward * 1000, ForceMode.Impulse);
 		StartEmitters ();

@@ -30,7 +30,7 @@ public class PathInputDemo : MonoBehaviour
 		// speedMultiplier 10 gives mod 0.1, and deltaTime × 10 × 0.1 moves one second of tween
 		// time per real second.
 		float mod = speedMultiplier/100.0f;
-		float maxDuration = (float)move.tween.Duration();
+		float maxDuration = move.tween.Duration();
 
 		if (Input.GetKey("right"))				//on right key, increase normalized progress
 		{

@@ -66,7 +66,7 @@ public class ropeRndrer : MonoBehaviour
     {
         // Resets the counter so each new rope gets its own 30-frame window.
         ab = 0;
-        currentLR = Instantiate(lineRendererObject) as GameObject;
+        currentLR = Instantiate(lineRendererObject);
         isInsLR = true;
     }
     void settingLineRendererObject()

@@ -61,7 +61,7 @@ public class ropeRndrer1 : MonoBehaviour
     {
         // Resets the counter before spawning so the new rope gets a full 30 frames.
         ab = 0;
-        currentLR = Instantiate(lineRendererObject) as GameObject;
+        currentLR = Instantiate(lineRendererObject);
         isInsLR = true;
     }
     void settingLineRendererObject()
