@@ -38,7 +38,6 @@ public class DressUpPlayer : MonoBehaviour
             hats[PlayerPrefs.GetInt(PP.DressCodePrefs + "h")].SetActive(true);
             print(PlayerPrefs.GetInt(PP.DressCodePrefs + "h"));
         }
-        int hatCode = PlayerPrefs.GetInt(PP.DressCodePrefs + "h");
 
         for (int i = 0; i < tops.Length; i++)
         {
@@ -47,14 +46,12 @@ public class DressUpPlayer : MonoBehaviour
         // Tops, bottoms and shoes have no 100 check, so their saved value is always used as an
         // index, and an unset key reads as 0.
         tops[PlayerPrefs.GetInt(PP.DressCodePrefs + "t")].SetActive(true);
-        int topCode = PlayerPrefs.GetInt(PP.DressCodePrefs + "t");
 
         for (int i = 0; i < bottom.Length; i++)
         {
             bottom[i].SetActive(false);
         }
         bottom[PlayerPrefs.GetInt(PP.DressCodePrefs + "b")].SetActive(true);
-        int bottomCode = PlayerPrefs.GetInt(PP.DressCodePrefs + "b");
 
         for (int i = 0; i < shoes.Length; i++)
         {

@@ -20,7 +20,6 @@ public class EnemyPositionHandler : MonoBehaviour
     }
     public void instanciatePeds()
     {
-        int i = 0;
         // Destroys the previous batch at once before the timed spawning starts.
         if (LastPeds.Count > 0)
         {

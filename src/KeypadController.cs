@@ -104,7 +104,7 @@ public class KeypadController : MonoBehaviour
 
         // SetParent keeps the world scale by default, so the local scale is set back to 1 under
         // the display.
-        pinCode.transform.localScale = new Vector3(1, 1, 1);
+        pinCode.transform.localScale = Vector3.one;
 
         //The x=-26 and y=40 Coordinates are passed in code to maintain the offset property
         pinCode.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(x, y);
